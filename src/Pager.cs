@@ -99,8 +99,8 @@ namespace Share.Bonnet.Pager
             BuilderLI.Attributes["class"] = string.Empty;
 
             // Mirrors the first-page swap: the highest right page gives up its slot to the
-            // last-page link that follows.
-            if (right.Count() > 0 && !right.Contains(MaxItemPages))
+            // last-page link that follows; with no last-page link it keeps its slot.
+            if (GetLastPageLink != null && right.Count() > 0 && !right.Contains(MaxItemPages))
             {
                 right.Remove(right.Last());
             }
