@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web.Mvc;
@@ -25,13 +24,15 @@ namespace Share.Bonnet.Pager.Tests
         }
 
         /// <summary>
-        /// Each li as "class:text:page", classes trimmed, page taken from the link's href.
+        /// Each li as "class:text:page", classes trimmed, page taken from the link's href; every li
+        /// must hold such a link.
         /// </summary>
         static string[] Items(MvcHtmlString List)
         {
-            return Regex.Matches(List.ToString(), "<li(?: class=\"([^\"]*)\")?><a href=\"[^\"]*page=(\\d+)[^\"]*\">(.*?)</a></li>")
-                .Cast<Match>()
-                .Select(m => m.Groups[1].Value.Trim() + ":" + m.Groups[3].Value + ":" + m.Groups[2].Value)
+            var Matches = Regex.Matches(List.ToString(), "<li(?: class=\"([^\"]*)\")?><a href=\"[^\"]*page=(\\d+)[^\"]*\">(.*?)</a></li>");
+            Assert.Equal(Regex.Matches(List.ToString(), "<li").Count, Matches.Count);
+            return Matches.Cast<Match>()
+                .Select(Item => Item.Groups[1].Value.Trim() + ":" + Item.Groups[3].Value + ":" + Item.Groups[2].Value)
                 .ToArray();
         }
 
