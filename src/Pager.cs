@@ -99,8 +99,10 @@ namespace Share.Bonnet.Pager
             BuilderLI.Attributes["class"] = string.Empty;
 
             // Mirrors the first-page swap: the highest right page gives up its slot to the
-            // last-page link that follows; with no last-page link it keeps its slot.
-            if (GetLastPageLink != null && right.Count() > 0 && !right.Contains(MaxItemPages))
+            // last-page link that follows; with no last-page link it keeps its slot. The check is
+            // made once, so a right side emptied here still gets the last-page link.
+            var SwapLastPage = GetLastPageLink != null && right.Count() > 0 && !right.Contains(MaxItemPages);
+            if (SwapLastPage)
             {
                 right.Remove(right.Last());
             }
@@ -110,7 +112,7 @@ namespace Share.Bonnet.Pager
                 BuilderUL.InnerHtml += BuilderLI.ToString();
                 BuilderLI.Attributes["class"] = string.Empty;
             }
-            if (GetLastPageLink != null && right.Count() > 0 && !right.Contains(MaxItemPages))
+            if (SwapLastPage)
             {
                 BuilderLI.AddCssClass(CSS_CLASS_LAST);
                 BuilderLI.InnerHtml = GetLastPageLink(MaxItemPages, MaxItemPages.ToString()).ToString();

@@ -7,14 +7,17 @@ namespace Share.Bonnet.Pager
     {
         /// <summary>
         /// Copies the current route values, then adds query string values. A query key overrides a
-        /// route value with the same name.
+        /// route value with the same name. A query part without a name (no '=') is left out.
         /// </summary>
         public static RouteValueDictionary RouteQueryValues(this ViewContext Context)
         {
             RouteValueDictionary Dic = new RouteValueDictionary(Context.RouteData.Values);
             foreach (string Key in Context.HttpContext.Request.QueryString.Keys)
             {
-                Dic[Key] = Context.HttpContext.Request.QueryString[Key];
+                if (Key != null)
+                {
+                    Dic[Key] = Context.HttpContext.Request.QueryString[Key];
+                }
             }
             return Dic;
         }

@@ -43,6 +43,10 @@ namespace Share.Bonnet.Pager.Tests
 
             Assert.StartsWith("<ul class=\"pager\"><li class=\"previous\"><a href=\"/Items/List?page=4&amp;sort=name\">&laquo;</a></li>", List.ToString());
             Assert.Equal(new[] { "previous:&laquo;:4", "first:1:1", ":4:4", "active:5:5", ":6:6", "last:20:20", "next:&raquo;:6" }, Items(List));
+
+            // A single right page still gives way to the last-page link.
+            Assert.Equal(new[] { "previous:&laquo;:4", "first:1:1", "active:5:5", "last:20:20", "next:&raquo;:6" },
+                Items(Html.RenderPager(new PagerData { Current = 5, Total = 200, PerPage = 10 }, PageLink, 3)));
         }
 
         [Fact]
